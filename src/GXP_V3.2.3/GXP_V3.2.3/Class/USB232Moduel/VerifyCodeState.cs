@@ -1,0 +1,15 @@
+#region Usings
+
+
+#endregion
+
+namespace selvovel
+{
+     public enum VerifyCodeState
+     {
+        Initial,
+        WaitforWriteDone,
+        Delay,
+        ClearCode
+     }
+}

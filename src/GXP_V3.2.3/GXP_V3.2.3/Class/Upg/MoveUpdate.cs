@@ -1,0 +1,14 @@
+#region Usings
+
+
+#endregion
+
+namespace selvovel
+{
+    public enum MoveUpdate
+    {
+        muIdle,
+        muSet,
+        muReset
+    }
+}
