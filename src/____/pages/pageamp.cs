@@ -73,7 +73,7 @@ namespace selvovel.pages
             this.txtTevMaxW.SetBinding(TextBox.TextProperty, bd1TW);
 
             Binding bd1TK1W = new Binding("AmpTk1MaxW") { Source = MainWindow.ls, UpdateSourceTrigger = UpdateSourceTrigger.LostFocus };
-            InputRangeRuleF AmpTk1MaxW = new InputRangeRuleF() { Min = iCfgMinValue[7], Max = iCfgMaxValue[8] };
+            InputRangeRuleF AmpTk1MaxW = new InputRangeRuleF() { Min = iCfgMinValue[7], Max = iCfgMaxValue[7] };
             bd1TK1W.ValidationRules.Add(AmpTk1MaxW);
             this.txtTk1MaxW.SetBinding(TextBox.TextProperty, bd1TK1W);
             Binding bd1TK12W = new Binding("AmpTk1W") { Source = MainWindow.ls, UpdateSourceTrigger = UpdateSourceTrigger.LostFocus };

@@ -1364,11 +1364,14 @@ namespace selvovel
 
         public void OpenParam()
         {
+            this.PwdInter = "<internal-password>";
+            this.PwdAClinet = "<client-password>";
+            this.PwdUpg = "<upgrade-password>";
             try
             {
                 XDocument xDoc = XDocument.Load("./config.xml");
                 XElement root = xDoc.Root;
-                XElement laser = root.Element("miberen");
+                XElement laser = root.Element("laser");
                 this.PwdEng = (string)laser.Element("eng");
                 this.PwdSu = (string)laser.Element("su");
             }
@@ -1376,9 +1379,6 @@ namespace selvovel
             {
                 this.PwdEng = "<eng-password>";
                 this.PwdSu = "<su-password>";
-                this.PwdInter = "<internal-password>";
-                this.PwdAClinet = "<client-password>";
-                this.PwdUpg = "<upgrade-password>";
             }
 
         }
