@@ -356,7 +356,7 @@ namespace selvovel
         /// <summary>
         /// UInt16 一个寄存器，bool 一个寄存器(0/1)，float 和 UInt32 两个寄存器（高字在前）
         /// </summary>
-        public static ushort[] Pack(object value)
+        private static ushort[] Pack(object value)
         {
             UInt32 u;
             if (value is float)
