@@ -133,7 +133,10 @@ namespace selvovel
             else if (m_winStartup != null)
             {
                 if (m_winStartup.IsVisible)
-                    m_winStartup.Hide();
+                {
+                    m_winStartup.bExit = true;
+                    m_winStartup.Close();
+                }
                 m_winStartup = null;
             }
             lastTime = now;

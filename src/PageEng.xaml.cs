@@ -69,7 +69,7 @@ namespace selvovel.pages
                 LSmax.Add(Convert.ToInt32(child.Attributes["max"].Value));
             }
             PType = MainWindow.ls.ProductType.Split(' ', '-');
-            string key = string.Empty;
+            string key = "None";//未知型号不匹配任何节点，用默认布局
             if (PType[0]=="GXP")
             {
                 key = "G" + "-" + PType[1] + "-" + PType[2];

@@ -16,12 +16,14 @@ namespace selvovel
         public List<byte> Image = new List<byte>();
         public bool Mute = false;       //不应答
         public bool BadCrc = false;     //应答的 CRC 错
+        public bool Stall = false;      //下一帧应答发到第 3 个字节停住，其余的在主站读超时以后才到
 
         private readonly ushort[] m_code = new ushort[4];
         private bool m_bTkUnlocked = false;
         private string m_burnName = null;
         private UInt32 m_burnSize = 0;
         private readonly Queue<byte> m_reply = new Queue<byte>();
+        private readonly Queue<byte> m_late = new Queue<byte>();
 
         /// <summary>
         /// factoryCode：8 个字符的厂家码，由创建者给出
@@ -90,8 +92,9 @@ namespace selvovel
             reply = ModbusRtu.AppendCrc(reply);
             if (BadCrc)
                 reply[reply.Length - 1] ^= 0xFF;
-            foreach (byte b in reply)
-                m_reply.Enqueue(b);
+            for (int i = 0; i < reply.Length; i++)
+                (Stall && i >= 3 ? m_late : m_reply).Enqueue(reply[i]);
+            Stall = false;
         }
 
         /// <summary>
@@ -157,6 +160,13 @@ namespace selvovel
         #region Stream
         public override int Read(byte[] buffer, int offset, int count)
         {
+            if (m_reply.Count == 0 && m_late.Count > 0)
+            {
+                //这次读超时，迟到的字节随后才到
+                while (m_late.Count > 0)
+                    m_reply.Enqueue(m_late.Dequeue());
+                return 0;
+            }
             int n = 0;
             while (n < count && m_reply.Count > 0)
             {

@@ -9,6 +9,7 @@ namespace SELVOVEL.Serial.Utils
     public class ModbusRtu
     {
         private readonly Stream m_stream;
+        private bool m_bDiscard = false;    //上一帧应答没有完整收到，输入里可能还有它的字节
 
         public ModbusRtu(Stream stream)
         {
@@ -53,22 +54,45 @@ namespace SELVOVEL.Serial.Utils
         /// </summary>
         private byte[] Request(byte[] frame, int replyLength)
         {
+            if (m_bDiscard)
+                DiscardInput();
             byte[] request = AppendCrc(frame);
             m_stream.Write(request, 0, request.Length);
             m_stream.Flush();
 
             byte[] reply = new byte[replyLength + 2];
+            m_bDiscard = true;
             ReadExactly(reply, 0, 2);
             if ((reply[1] & 0x80) != 0)
             {
                 //异常应答：从站地址、功能码|0x80、异常码、CRC
                 ReadExactly(reply, 2, 3);
                 CheckCrc(reply, 3);
+                m_bDiscard = false;
                 throw new IOException(string.Format("Modbus 异常码 {0:X2}", reply[2]));
             }
             ReadExactly(reply, 2, reply.Length - 2);
             CheckCrc(reply, replyLength);
+            m_bDiscard = false;
             return reply;
+        }
+
+        /// <summary>
+        /// 丢掉从站迟到的字节，直到线路静默（读超时）
+        /// </summary>
+        private void DiscardInput()
+        {
+            byte[] buffer = new byte[256];
+            try
+            {
+                while (m_stream.Read(buffer, 0, buffer.Length) > 0)
+                {
+                }
+            }
+            catch (TimeoutException)
+            {
+            }
+            m_bDiscard = false;
         }
 
         private void ReadExactly(byte[] buffer, int offset, int count)

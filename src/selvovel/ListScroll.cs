@@ -25,15 +25,12 @@ namespace selvovel
                 return;
             if (value == true)
             {
-                itemsControl.Loaded += (ss, ee) =>
+                ((INotifyCollectionChanged)itemsControl.Items).CollectionChanged += (sss, eee) =>
                 {
                     var scrollviewer = WpfTreeHelper.FindChild<ScrollViewer>(itemsControl);
-                    if (scrollviewer != null)
+                    if (scrollviewer != null && GetIsEnabled(itemsControl))
                     {
-                        ((INotifyCollectionChanged)itemsControl.Items).CollectionChanged += (sss, eee) =>
-                        {
-                            scrollviewer.ScrollToEnd();
-                        };
+                        scrollviewer.ScrollToEnd();
                     }
                 };
             }

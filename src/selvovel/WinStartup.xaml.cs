@@ -10,7 +10,7 @@ namespace selvovel
     /// </summary>
     public partial class WinStartup : Window
     {
-        private bool bExit = false;
+        public bool bExit = false;
         public WinStartup()
         {
             InitializeComponent();

@@ -26,13 +26,13 @@ namespace selvovel
             else
             {
                 //engineer level
-                if (MainWindow.ls.StrPwdEng == pwdNow.Password)
+                if (LaserController.CheckPwd(MainWindow.ls.StrPwdEng, pwdNow.Password))
                 {
                     MainWindow.ls.UserLevel = UsrLvl.ulEng;
                     MainWindow.RetryTimes = 0;
                     Close();
                 }
-                else if (MainWindow.ls.StrPwdSu == pwdNow.Password)
+                else if (LaserController.CheckPwd(MainWindow.ls.StrPwdSu, pwdNow.Password))
                 {
                     MainWindow.ls.UserLevel = UsrLvl.ulSu;
                     MainWindow.RetryTimes = 0;

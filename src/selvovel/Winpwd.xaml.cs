@@ -55,7 +55,7 @@ namespace selvovel
 
         private void btnLogin_Click(object sender, RoutedEventArgs e)
         {
-            if (StrPwdOrg == pwdOld.Password)
+            if (LaserController.CheckPwd(StrPwdOrg, pwdOld.Password))
             {
                 if (pwdNew.Password == pwdNew2.Password)
                 {

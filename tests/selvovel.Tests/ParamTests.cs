@@ -24,11 +24,13 @@ namespace selvovel.Tests
                 first.PwdEng = "eng-new";
                 first.PwdSu = "su-new";
                 first.SaveParam();
+                Assert.DoesNotContain("-new", File.ReadAllText("config.xml"));
 
                 LaserController next = new LaserController();
                 next.OpenParam();
-                Assert.Equal("eng-new", next.StrPwdEng);
-                Assert.Equal("su-new", next.StrPwdSu);
+                Assert.True(LaserController.CheckPwd(next.StrPwdEng, "eng-new"));
+                Assert.True(LaserController.CheckPwd(next.StrPwdSu, "su-new"));
+                Assert.False(LaserController.CheckPwd(next.StrPwdEng, "su-new"));
                 Assert.Equal("<internal-password>", next.StrPwdInternal);
                 Assert.Equal("<client-password>", next.StrPwdAClinet);
                 Assert.Equal("<upgrade-password>", next.StrPwdUpg);

@@ -112,6 +112,21 @@ namespace selvovel.Tests
         }
 
         [Fact]
+        public void ALateReplyIsDroppedAndTheNextPassReadsItsOwn()
+        {
+            LaserController ls = new LaserController();
+            LaserPoll poll = new LaserPoll(ls, stub);
+            stub.Stall = true;
+            poll.Pass();
+            Assert.True(ls.ReadErr);
+
+            stub.Registers[0x0000] = 1;
+            poll.Pass();
+            Assert.True(ls.CommOk, ls.ErrorMsg);
+            Assert.True(ls.AmpPwr);
+        }
+
+        [Fact]
         public void TheLinkCarriesTheModbusCrc()
         {
             Assert.Equal(0xCDC5, ModbusRtu.Crc16(new byte[] { 0x01, 0x03, 0x00, 0x00, 0x00, 0x0A }, 0, 6));

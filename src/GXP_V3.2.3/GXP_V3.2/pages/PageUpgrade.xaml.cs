@@ -22,10 +22,10 @@ namespace selvovel.pages
             Microsoft.Win32.OpenFileDialog dlg = new Microsoft.Win32.OpenFileDialog();
             string[] MString;
             dlg.Filter = "bin文件|*.bin";
+            dlg.Title = "选择烧录文件";
             if (dlg.ShowDialog() == true)
             {
                 MainWindow.ls.path = dlg.FileName;
-                dlg.Title = "选择烧录文件";
                 txtChFile.Text = MainWindow.ls.path;
                 MString = MainWindow.ls.path.Split('\\');
                 txtChFile.Text = MString[MString.Length - 1];

@@ -1,4 +1,5 @@
 using System;
+using System.Security.Cryptography;
 using System.Xml.Linq;
 
 namespace selvovel
@@ -1356,8 +1357,8 @@ namespace selvovel
             XElement root = new XElement("miberen");
             root.SetElementValue("ver", "1.0.18.803");
             XElement laser = new XElement("laser");
-            laser.SetElementValue("eng", this.PwdEng);
-            laser.SetElementValue("su", this.PwdSu);
+            laser.SetElementValue("eng", HashPwd(this.PwdEng));
+            laser.SetElementValue("su", HashPwd(this.PwdSu));
             root.Add(laser);
             root.Save("./config.xml");
         }
@@ -1381,6 +1382,33 @@ namespace selvovel
                 this.PwdSu = "<su-password>";
             }
 
+        }
+
+        //config.xml 里的口令存为加盐的 PBKDF2 散列："pbkdf2:盐:散列"
+        private const string PwdHashTag = "pbkdf2:";
+        public static string HashPwd(string pwd)
+        {
+            if (pwd == null || pwd.StartsWith(PwdHashTag))
+                return pwd;
+            byte[] salt = new byte[16];
+            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+                rng.GetBytes(salt);
+            return PwdHashTag + Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(DerivePwd(pwd, salt));
+        }
+
+        //stored 为散列时按散列比较，否则（默认口令、旧的明文文件）直接比较
+        public static bool CheckPwd(string stored, string pwd)
+        {
+            if (stored == null || !stored.StartsWith(PwdHashTag))
+                return stored == pwd;
+            string[] parts = stored.Split(':');
+            return parts[2] == Convert.ToBase64String(DerivePwd(pwd, Convert.FromBase64String(parts[1])));
+        }
+
+        private static byte[] DerivePwd(string pwd, byte[] salt)
+        {
+            using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(pwd, salt, 10000, HashAlgorithmName.SHA256))
+                return kdf.GetBytes(32);
         }
         #endregion
 
