@@ -17,26 +17,26 @@ namespace selvovel.pages
 
             this.DataContext = MainWindow.ls;//设置数据源
 
-            XmlDocument XmlarLite = new XmlDocument();
-            XmlarLite.XmlResolver = null;
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
 
-            XmlarLite.Load("FrequencyToBurst.xml");
+            doc.Load("FrequencyToBurst.xml");
             string sRNode = @"/FreqToBur/LimitRange/SEED/Range";
-            XmlNodeList XnlLstNode = XmlarLite.SelectNodes(sRNode);
-            List<int> QilLstMin = new List<int>();
-            List<int> QilLstMax = new List<int>();
-            foreach (XmlNode XnoLstValue in XnlLstNode)
+            XmlNodeList xnl = doc.SelectNodes(sRNode);
+            List<int> iCfgMinValue = new List<int>();
+            List<int> iCfgMaxValue = new List<int>();
+            foreach (XmlNode xn in xnl)
             {
-                QilLstMin.Add(Convert.ToInt32(XnoLstValue.Attributes["min"].Value));
-                QilLstMax.Add(Convert.ToInt32(XnoLstValue.Attributes["max"].Value));
+                iCfgMinValue.Add(Convert.ToInt32(xn.Attributes["min"].Value));
+                iCfgMaxValue.Add(Convert.ToInt32(xn.Attributes["max"].Value));
             }
 
             //ILD1
             ///S 
             InputRangeRuleU uirIT1 = new InputRangeRuleU()
             {
-                Min = QilLstMin[0],
-                Max = QilLstMax[0],
+                Min = iCfgMinValue[0],
+                Max = iCfgMaxValue[0],
             };
 
             Binding bindingIld1 = new Binding("Ild1SetW")
@@ -54,8 +54,8 @@ namespace selvovel.pages
             ///S 
             InputRangeRuleU uirIT2 = new InputRangeRuleU()
             {
-                Min = QilLstMin[1],
-                Max = QilLstMax[1],
+                Min = iCfgMinValue[1],
+                Max = iCfgMaxValue[1],
             };
 
 
@@ -73,8 +73,8 @@ namespace selvovel.pages
             //S
             InputRangeRuleF uirTT1 = new InputRangeRuleF()
             {
-                Min = QilLstMin[2],
-                Max = QilLstMax[2],
+                Min = iCfgMinValue[2],
+                Max = iCfgMaxValue[2],
             };
 
             Binding bindingTld1 = new Binding("Tld1SetW")
@@ -91,8 +91,8 @@ namespace selvovel.pages
             //S
             InputRangeRuleF uirTT2 = new InputRangeRuleF()
             {
-                Min = QilLstMin[3],
-                Max = QilLstMax[3],
+                Min = iCfgMinValue[3],
+                Max = iCfgMaxValue[3],
             };
 
             Binding bindingTld2 = new Binding("Tld2SetW")
@@ -109,8 +109,8 @@ namespace selvovel.pages
             //S
             InputRangeRuleF uirTT3 = new InputRangeRuleF()
             {
-                Min = QilLstMin[4],
-                Max = QilLstMax[4],
+                Min = iCfgMinValue[4],
+                Max = iCfgMaxValue[4],
             };
 
             Binding bindingTld3 = new Binding("Tld3SetW")
@@ -127,8 +127,8 @@ namespace selvovel.pages
             //S
             InputRangeRuleU uirPPST = new InputRangeRuleU()
             {
-                Min = QilLstMin[9],
-                Max = QilLstMax[9],
+                Min = iCfgMinValue[9],
+                Max = iCfgMaxValue[9],
             };
 
             Binding bindingPPS = new Binding("PpkPickingRatioNW")
@@ -143,8 +143,8 @@ namespace selvovel.pages
 
             InputRangeRuleU uirPPST2 = new InputRangeRuleU()
             {
-                Min = QilLstMin[5],
-                Max = QilLstMax[5],
+                Min = iCfgMinValue[5],
+                Max = iCfgMaxValue[5],
             };
 
             Binding bindingPPS2 = new Binding("PpkPickingRatioMW")
@@ -159,8 +159,8 @@ namespace selvovel.pages
 
             InputRangeRuleU uirPPST3 = new InputRangeRuleU()
             {
-                Min = QilLstMin[6],
-                Max = QilLstMax[6],
+                Min = iCfgMinValue[6],
+                Max = iCfgMaxValue[6],
             };
 
             Binding bindingPPS3 = new Binding("PpkPulseWidthW")
@@ -175,8 +175,8 @@ namespace selvovel.pages
 
             InputRangeRuleU uirPPST4 = new InputRangeRuleU()
             {
-                Min = QilLstMin[7],
-                Max = QilLstMax[7],
+                Min = iCfgMinValue[7],
+                Max = iCfgMaxValue[7],
             };
 
             Binding bindingPPS4 = new Binding("PpkPulseDelayW")
@@ -191,8 +191,8 @@ namespace selvovel.pages
 
             InputRangeRuleU uirPPST5 = new InputRangeRuleU()
             {
-                Min = QilLstMin[8],
-                Max = QilLstMax[8],
+                Min = iCfgMinValue[8],
+                Max = iCfgMaxValue[8],
             };
 
             Binding bindingPPS5 = new Binding("PpkRfLevelW")
@@ -209,8 +209,8 @@ namespace selvovel.pages
             //S
             InputRangeRuleU uirSBAdj = new InputRangeRuleU()
             {
-                Min = QilLstMin[10],
-                Max = QilLstMax[10],
+                Min = iCfgMinValue[10],
+                Max = iCfgMaxValue[10],
             };
 
             Binding bindingSBAdj = new Binding("SeedBurstAdjW")
