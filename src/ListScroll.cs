@@ -18,14 +18,13 @@ namespace selvovel
         }
         private static void OnIsEnabledChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var oldValue = (bool)e.OldValue;
             var value = (bool)d.GetValue(IsEnabledProperty);
             ItemsControl itemsControl = d as ItemsControl;
             if (itemsControl == null)
                 return;
             if (value == true)
             {
-                ((INotifyCollectionChanged)itemsControl.Items).CollectionChanged += (sss, eee) =>
+                ((INotifyCollectionChanged)itemsControl.Items).CollectionChanged += (sender, args) =>
                 {
                     var scrollviewer = WpfTreeHelper.FindChild<ScrollViewer>(itemsControl);
                     if (scrollviewer != null && GetIsEnabled(itemsControl))

@@ -45,12 +45,12 @@ namespace selvovel.pages
             {
             }
 
-            XmlDocument R = new XmlDocument();
-            R.XmlResolver = null;
-            R.Load("FrequencyToBurst.xml");
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.Load("FrequencyToBurst.xml");
 
-            string nAF = string.Format("/FreqToBur/LimitRange/AMP/Range", new object[0]);
-            var AF = R.SelectNodes(nAF);
+            string nAF = "/FreqToBur/LimitRange/AMP/Range";
+            var AF = doc.SelectNodes(nAF);
             List<int> LFmin = new List<int>();
             List<int> LFmax = new List<int>();
             foreach (XmlNode child in AF)
@@ -58,8 +58,8 @@ namespace selvovel.pages
                 LFmin.Add(Convert.ToInt32(child.Attributes["min"].Value));
                 LFmax.Add(Convert.ToInt32(child.Attributes["max"].Value));
             }
-            string nSD = string.Format("/FreqToBur/LimitRange/SEED/Range", new object[0]);
-            var SD = R.SelectNodes(nSD);
+            string nSD = "/FreqToBur/LimitRange/SEED/Range";
+            var SD = doc.SelectNodes(nSD);
             List<int> LSmin = new List<int>();
             List<int> LSmax = new List<int>();
 
@@ -83,19 +83,19 @@ namespace selvovel.pages
             }
 
             string LD2X = string.Format("/FreqToBur/{0}/LD2SetV", key);
-            var X = R.SelectNodes(LD2X);
-            foreach (XmlNode child in X)
+            var LD2 = doc.SelectNodes(LD2X);
+            foreach (XmlNode child in LD2)
             {
                 MainWindow.ls.GrLD2V = child.Attributes["value"].Value;
             }
             string Prx = string.Format("/FreqToBur/{0}/PrSetV", key);
-            var Pr = R.SelectNodes(Prx);
+            var Pr = doc.SelectNodes(Prx);
             foreach (XmlNode child in Pr)
             {
                 MainWindow.ls.GrPrV = child.Attributes["value"].Value;
             }
             string Rows = string.Format("/FreqToBur/{0}/RowV", key);
-            var Row = R.SelectNodes(Rows);
+            var Row = doc.SelectNodes(Rows);
             List<UInt16> Rw = new List<UInt16>();
             foreach (XmlNode child in Row)
             {

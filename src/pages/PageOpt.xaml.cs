@@ -54,9 +54,7 @@ namespace selvovel.pages
                     Log.Info("Startup...");
                     MainWindow.ls.AlmMsgLst.Add(new AlarmMessage() { Message = "Startup...", Appeared = DateTime.Now });
 
-                    SolidColorBrush color;
-                    color = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#2E6DA4"));
-                    btnPower.BorderBrush = color;
+                    btnPower.BorderBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#2E6DA4"));
                     MainWindow.ls.PowerBT = 3;
                     MainWindow.ls.PowerS = false;
                 }
