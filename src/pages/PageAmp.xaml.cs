@@ -31,7 +31,7 @@ namespace selvovel.pages
             doc.XmlResolver = null;
             doc.Load("FrequencyToBurst.xml");
 
-            string src = string.Format("/FreqToBur/LimitRange/AMP/Range");
+            string src = "/FreqToBur/LimitRange/AMP/Range";
             XmlNodeList xnl = doc.SelectNodes(src);
             List<int> iCfgMinValue = new List<int>();
             List<int> iCfgMaxValue = new List<int>();
@@ -347,52 +347,42 @@ namespace selvovel.pages
 
         private void BtnMoveF_Click(object sender, RoutedEventArgs e)
         {
-            #region 跟踪版-同步改了 selvovel.pages.PageAmp
             if (MainWindow.m_muSet == MoveUpdate.muIdle)
             {
                 MainWindow.ls.BAmpMoveF = true;
             }
-            #endregion
         }
 
         private void BtnMoveB_Click(object sender, RoutedEventArgs e)
         {
-            #region 跟踪版-同步改了 selvovel.pages.PageAmp
             if (MainWindow.m_muSet == MoveUpdate.muIdle)
             {
                 MainWindow.ls.BAmpMoveB = true;
             }
-            #endregion
         }
 
         private void BtnMotorZero_Click(object sender, RoutedEventArgs e)
         {
-            #region 跟踪版-同步改了 selvovel.pages.PageAmp
             if (MainWindow.m_muSet == MoveUpdate.muIdle)
             {
                 MainWindow.ls.BAmpMotorZero = true;
             }
-            #endregion
         }
 
         private void BtnMicroMoveSetP_Click(object sender, RoutedEventArgs e)
         {
-            #region 跟踪版-同步改了 selvovel.pages.PageAmp
             if (MainWindow.m_muSet == MoveUpdate.muIdle)
             {
                 MainWindow.ls.BAmpMicroMoveF = true;
             }
-            #endregion
         }
 
         private void BtnMicroMoveSetN_Click(object sender, RoutedEventArgs e)
         {
-            #region 跟踪版-同步改了 selvovel.pages.PageAmp
             if (MainWindow.m_muSet == MoveUpdate.muIdle)
             {
                 MainWindow.ls.BAmpMicroMoveB = true;
             }
-            #endregion
         }
 
         private void BtnMotorStaW_Click(object sender, RoutedEventArgs e)
